@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class PersistentObject : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		// Keeps this object alive across scene loads, so its state carries over.
+		DontDestroyOnLoad(gameObject);
+	}
+}

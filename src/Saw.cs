@@ -1,0 +1,32 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class Saw : MonoBehaviour
+{
+	public virtual void Start ()
+	{
+	}
+	
+	public virtual void Update ()
+	{
+	}
+	
+	/// <summary>
+	/// Reloads the level 2 s after the player touches the saw, regardless of the player's
+	/// invulnerability.
+	/// </summary>
+	public virtual IEnumerator OnTriggerEnter (Collider other)
+	{
+		if (other.tag == "Player")
+		{
+			yield return new WaitForSeconds(2);
+			string lvlName = Application.loadedLevelName;
+			Application.LoadLevel (lvlName); 
+		}
+	}
+	
+	public virtual void Main ()
+	{
+	}
+}
