@@ -13,7 +13,7 @@ public class Crystal : MonoBehaviour {
 	void Update () {
 		// Re-reads the saved Crystal value each frame, so the label follows changes made
 		// elsewhere.
-		totalCrystal = PlayerPrefs.GetInt("Crystal");
+		totalCrystal = (int)PlayerPrefs.GetFloat("Crystal");
 		transform.guiText.text = " x " + totalCrystal;
 	}
 	
@@ -21,7 +21,7 @@ public class Crystal : MonoBehaviour {
 	void getCrystal(){
 		audio.PlayOneShot(coinSound);
 		totalCrystal += 1;
-		PlayerPrefs.SetInt("Crystal", totalCrystal);
+		PlayerPrefs.SetFloat("Crystal", totalCrystal);
 		transform.guiText.text = " x " + totalCrystal;
 	}
 }

@@ -41,14 +41,12 @@ namespace UnityEngine
 		public static bool Button(Rect position, Texture image, string text) => Button(position, text);
 	}
 
-	/// <summary>Held in memory; each key keeps the type it was saved with, and reads as 0 under another.</summary>
+	/// <summary>Held in memory.</summary>
 	public static class PlayerPrefs
 	{
-		static readonly Dictionary<string, object> saved = new Dictionary<string, object>();
+		static readonly Dictionary<string, float> saved = new Dictionary<string, float>();
 
-		public static int GetInt(string key) => saved.TryGetValue(key, out var value) && value is int number ? number : 0;
-		public static float GetFloat(string key) => saved.TryGetValue(key, out var value) && value is float number ? number : 0;
-		public static void SetInt(string key, int value) { saved[key] = value; }
+		public static float GetFloat(string key) => saved.TryGetValue(key, out var value) ? value : 0;
 		public static void SetFloat(string key, float value) { saved[key] = value; }
 		public static void DeleteAll() { saved.Clear(); }
 	}
