@@ -41,6 +41,14 @@ public abstract class Host
 		return controller;
 	}
 
+	/// <summary>A GUITexture button, 100 pixels square.</summary>
+	protected static GUITexture Button(string name, float x, float y)
+	{
+		var button = new GameObject(name).AddComponent<GUITexture>();
+		button.pixelInset = new Rect(x, y, 100, 100);
+		return button;
+	}
+
 	protected static void Hold(float x, float y, TouchPhase phase = TouchPhase.Stationary)
 	{
 		Input.touches = new[] { new Touch { position = new Vector2(x, y), phase = phase } };

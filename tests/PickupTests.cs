@@ -3,13 +3,19 @@ using Xunit;
 
 public class PickupTests : Host
 {
+	/// <summary>A counter as the level holds it; its label is returned.</summary>
+	static GUIText Counter<T>(string name) where T : MonoBehaviour, new()
+	{
+		var counter = new GameObject(name);
+		counter.AddComponent<AudioSource>();
+		counter.AddComponent<T>();
+		return counter.AddComponent<GUIText>();
+	}
+
 	[Fact]
 	public void CoinAddsToTheSavedScore()
 	{
-		var score = Place("Score", 0, 0);
-		var label = score.AddComponent<GUIText>();
-		score.AddComponent<AudioSource>();
-		score.AddComponent<Score>();
+		var label = Counter<Score>("Score");
 		Place<Coin>("Coin", 3, 1);
 		Place("Player", 3, 1, "Player").AddComponent<Collider>();
 		Engine.Frame(0.1f);
@@ -21,24 +27,14 @@ public class PickupTests : Host
 		Assert.Equal(" x 7", label.text);
 	}
 
-	static GUITexture Button(float x)
-	{
-		var button = new GameObject("Button").AddComponent<GUITexture>();
-		button.pixelInset = new Rect(x, 0, 100, 100);
-		return button;
-	}
-
 	[Fact]
 	public void ShopAndSoulCrystalsAddToOneCrystalBalance()
 	{
-		var crystal = Place("Crystal", 0, 0);
-		var label = crystal.AddComponent<GUIText>();
-		crystal.AddComponent<AudioSource>();
-		crystal.AddComponent<Crystal>();
+		var label = Counter<Crystal>("Crystal");
 		var shop = new GameObject("Shop").AddComponent<shop>();
 		shop.PauseMenu = new GameObject("PauseMenu");
 		shop.ShopMenu = new GameObject("ShopMenu");
-		(shop.Buy10Button, shop.Trik, shop.Buy50Button, shop.Desk, shop.Back) = (Button(0), Button(100), Button(200), Button(300), Button(400));
+		(shop.Buy10Button, shop.Trik, shop.Buy50Button, shop.Desk, shop.Back) = (Button("Buy10", 0, 0), Button("Trik", 100, 0), Button("Buy50", 200, 0), Button("Desk", 300, 0), Button("Back", 400, 0));
 		Engine.Frame(0.1f);
 		Assert.False(shop.PauseMenu.activeInHierarchy);
 

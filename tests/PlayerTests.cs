@@ -51,4 +51,109 @@ public class PlayerTests : Host
 		Engine.Frame(0.1f);
 		Assert.Equal(0, player.GetComponent<Rigidbody>().velocity.y);
 	}
+
+	[Theory]
+	[InlineData("Saw")]
+	[InlineData("bulet")]
+	public void DiesOnSawOrBullet(string hazard)
+	{
+		var player = Player(0, 1);
+		Place(hazard, 0, 1, hazard).AddComponent<Collider>();
+		Engine.Frame(0.1f);
+		Assert.Equal(0, player.walkSpeed);
+		Assert.Equal(0, player.jumpHeight);
+		Assert.False(player.PlayerRenderer.enabled);
+		Assert.True(player.Blood.activeInHierarchy);
+		Frames(1.3f);
+		Assert.NotNull(GameObject.Find("Player"));
+		Frames(0.2f);
+		Assert.Null(GameObject.Find("Player"));
+	}
+
+	[Fact]
+	public void SawDoesNotKillWhileInvulnerable()
+	{
+		var player = Player(0, 1);
+		player.Immort = true;
+		Place("Saw", 0, 1, "Saw").AddComponent<Collider>();
+		Frames(2);
+		Assert.Equal(14, player.walkSpeed);
+		Assert.False(player.Blood.activeInHierarchy);
+	}
+
+	[Fact]
+	public void HundredCoinsBuyFourSecondsOfInvulnerability()
+	{
+		PlayerPrefs.SetFloat("coins", 150);
+		var player = Player(0, 1);
+		Engine.Frame(0.1f);
+		Tap(1820, 1000);
+		Assert.True(player.Immort);
+		Assert.Equal(50, PlayerPrefs.GetFloat("coins"));
+		Assert.True(player.ImoPlane.activeInHierarchy && player.ImoFlame.activeInHierarchy);
+		Frames(3.8f);
+		Assert.True(player.Immort);
+		Frames(0.4f);
+		Assert.False(player.Immort);
+		Assert.False(player.ImoPlane.activeInHierarchy || player.ImoFlame.activeInHierarchy);
+
+		Tap(1820, 1000);
+		Assert.False(player.Immort);
+		Assert.Equal(50, PlayerPrefs.GetFloat("coins"));
+		Assert.False(player.ImoPlane.activeInHierarchy);
+	}
+
+	[Fact]
+	public void AnimatesByVelocityAndFacing()
+	{
+		var player = Place("Player", 0, 0);
+		var body = player.AddComponent<Rigidbody>();
+		var look = player.AddComponent<Renderer>().material;
+		var animator = player.AddComponent<PlayerAnimator>();
+		var textures = Enumerable.Range(0, 10).Select(i => new Texture()).ToArray();
+		(animator.idleLeft, animator.idleRight, animator.left1, animator.left2, animator.right1) = (textures[0], textures[1], textures[2], textures[3], textures[4]);
+		(animator.right2, animator.jumpUpLeft, animator.jumpDownLeft, animator.jumpUpRight, animator.jumpDownRight) = (textures[5], textures[6], textures[7], textures[8], textures[9]);
+		body.velocity = new Vector3(5, 0, 0);
+		Engine.Frame(0.1f);
+		Assert.Same(animator.right1, look.mainTexture);
+		Engine.Frame(0.1f);
+		Assert.Same(animator.right2, look.mainTexture);
+		body.velocity = new Vector3(0, 5, 0);
+		Engine.Frame(0.1f);
+		Assert.Same(animator.jumpUpRight, look.mainTexture);
+		body.velocity = new Vector3(-5, -5, 0);
+		Engine.Frame(0.1f);
+		Assert.Same(animator.jumpDownLeft, look.mainTexture);
+		body.velocity = new Vector3(0, 0, 0);
+		Engine.Frame(0.1f);
+		Assert.Same(animator.idleLeft, look.mainTexture);
+		body.velocity = new Vector3(-5, 0, 0);
+		Frames(0.2f);
+		Assert.Same(animator.left1, look.mainTexture);
+	}
+
+	[Fact]
+	public void PlatformMovesBetweenItsEndsAndCarriesThePlayer()
+	{
+		var platform = Place<Platform>("Platform", 0, 0, "platform");
+		platform.gameObject.AddComponent<Renderer>();
+		(platform.Horiz, platform.Vert, platform.maxAmountX, platform.maxAmountY, platform.step) = (true, true, 1, 1, 0.5f);
+		var player = Player(0, 0.5f);
+		var path = new float[5];
+		for (int frame = 0; frame < 5; frame++)
+		{
+			Engine.Frame(0.1f);
+			path[frame] = platform.transform.position.y;
+		}
+		Assert.Equal(new[] { 0.5f, 1, 0.5f, 0, 0.5f }, path);
+		Assert.Equal(platform.transform.position.x, platform.transform.position.y);
+		Assert.Same(platform.transform, player.transform.parent);
+		Assert.Equal(platform.transform.position.y, player.transform.position.y);
+		Assert.Equal(-0.5f, player.transform.position.x - platform.transform.position.x);
+
+		player.transform.position = new Vector3(0, 5, 0);
+		Frames(0.2f);
+		Assert.Null(player.transform.parent);
+		Assert.Equal(5, player.transform.position.y);
+	}
 }
