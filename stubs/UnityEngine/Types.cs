@@ -27,7 +27,7 @@ namespace UnityEngine
 
 	public struct Color
 	{
-		public float r, g, b, a;
+		public float a;
 	}
 
 	public struct Rect
@@ -40,7 +40,7 @@ namespace UnityEngine
 	public class Material
 	{
 		public Texture mainTexture;
-		public Color color = new Color { r = 1, g = 1, b = 1, a = 1 };
+		public Color color = new Color { a = 1 };
 	}
 
 	public class Texture { }
