@@ -23,8 +23,9 @@ public class PauseButton : MonoBehaviour {
 		totalCrystal = (int)PlayerPrefs.GetFloat("coins");
 		if (Input.touchCount > 0){
 			Touch touch = Input.touches[0];
-			// Only the first touch, on the frame it begins, triggers the power-up.
-			if(touch.phase == TouchPhase.Began && ImoButton.HitTest(touch.position)){
+			// Only the first touch, on the frame it begins, triggers the power-up, and only with a coin
+			// to spend.
+			if(touch.phase == TouchPhase.Began && ImoButton.HitTest(touch.position) && totalCrystal >= 1){
 				StartCoroutine(Immortal());
 			}			
 		}

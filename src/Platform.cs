@@ -64,7 +64,7 @@ public class Platform : MonoBehaviour {
 		counter += Time.deltaTime * frameSpeed;
 		if(counter > 0 && renderer.material.mainTexture != texture1)renderer.material.mainTexture = texture1;
 		if(counter < 1 && renderer.material.mainTexture != texture2)renderer.material.mainTexture = texture2;
-		if(counter < 2)counter = 0;
+		if(counter > 2)counter = 0;
 		if(counter < 0 && renderer.material.mainTexture != texture3)renderer.material.mainTexture = texture3;
 		if(counter > 1 && renderer.material.mainTexture != texture4)renderer.material.mainTexture = texture4;
 		if(counter > 2)counter = 0;

@@ -13,12 +13,11 @@ public class Saw : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Reloads the level 2 s after the player touches the saw, regardless of the player's
-	/// invulnerability.
+	/// Reloads the level 2 s after the player touches the saw, unless the player is invulnerable.
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter (Collider other)
 	{
-		if (other.tag == "Player")
+		if (other.tag == "Player" && !other.GetComponent<PlayerController>().Immort)
 		{
 			yield return new WaitForSeconds(2);
 			string lvlName = Application.loadedLevelName;

@@ -75,10 +75,11 @@ public class PlayerTests : Host
 	{
 		var player = Player(0, 1);
 		player.Immort = true;
-		Place("Saw", 0, 1, "Saw").AddComponent<Collider>();
-		Frames(2);
+		Place<Saw>("Saw", 0, 1, "Saw");
+		Frames(2.5f);
 		Assert.Equal(14, player.walkSpeed);
 		Assert.False(player.Blood.activeInHierarchy);
+		Assert.NotNull(GameObject.Find("Saw"));
 	}
 
 	[Fact]
@@ -136,16 +137,19 @@ public class PlayerTests : Host
 	public void PlatformMovesBetweenItsEndsAndCarriesThePlayer()
 	{
 		var platform = Place<Platform>("Platform", 0, 0, "platform");
-		platform.gameObject.AddComponent<Renderer>();
+		var look = platform.gameObject.AddComponent<Renderer>().material;
 		(platform.Horiz, platform.Vert, platform.maxAmountX, platform.maxAmountY, platform.step) = (true, true, 1, 1, 0.5f);
+		(platform.texture2, platform.texture4) = (new Texture(), new Texture());
 		var player = Player(0, 0.5f);
 		var path = new float[5];
+		var looks = new Texture[5];
 		for (int frame = 0; frame < 5; frame++)
 		{
 			Engine.Frame(0.1f);
-			path[frame] = platform.transform.position.y;
+			(path[frame], looks[frame]) = (platform.transform.position.y, look.mainTexture);
 		}
 		Assert.Equal(new[] { 0.5f, 1, 0.5f, 0, 0.5f }, path);
+		Assert.Equal(new[] { platform.texture2, platform.texture4 }, new[] { looks[0], looks[3] });
 		Assert.Equal(platform.transform.position.x, platform.transform.position.y);
 		Assert.Same(platform.transform, player.transform.parent);
 		Assert.Equal(platform.transform.position.y, player.transform.position.y);

@@ -8,7 +8,7 @@ public class WorldTests : Host
 	public void SawReloadsAfterTwoSecondsAndSoulEnemyAtOnce()
 	{
 		Place<Saw>("Saw", 0, 0);
-		Place("Player", 0, 0, "Player").AddComponent<Collider>();
+		Player(0, 0);
 		Frames(1.9f);
 		Assert.NotNull(GameObject.Find("Saw"));
 		Frames(0.2f);
@@ -43,6 +43,11 @@ public class WorldTests : Host
 		Frames(2.8f);
 		Assert.All(effects, e => Assert.True(e.activeInHierarchy));
 		Frames(0.4f);
+		Assert.DoesNotContain(effects, e => e.activeInHierarchy);
+
+		PlayerPrefs.SetFloat("coins", 0);
+		Tap(150, 150);
+		Assert.Equal(0, PlayerPrefs.GetFloat("coins"));
 		Assert.DoesNotContain(effects, e => e.activeInHierarchy);
 	}
 
@@ -160,7 +165,10 @@ public class WorldTests : Host
 	public void PauseButtonStopsTimeAndAnyOtherTouchResumesIt()
 	{
 		new GameObject("Pause menu").AddComponent<PauseMenu>().Pause = Button("Pause", 0, 900);
-		Tap(50, 950);
+		Hold(50, 950, TouchPhase.Began);
+		Engine.Frame(0.1f);
+		Hold(50, 950);
+		Engine.Frame(0.1f);
 		Assert.Equal(0, Time.timeScale);
 		Tap(1000, 500);
 		Assert.Equal(1, Time.timeScale);
