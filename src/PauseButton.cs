@@ -8,7 +8,7 @@ public class PauseButton : MonoBehaviour {
 	public GameObject ImoPlane;
 	public GameObject ImoFlame;
 	
-	int totalCrystal;
+	int totalCoins;
 
 	// Use this for initialization
 	void Awake () {
@@ -20,12 +20,12 @@ public class PauseButton : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// The saved coins float is truncated to an int on every frame.
-		totalCrystal = (int)PlayerPrefs.GetFloat("coins");
+		totalCoins = (int)PlayerPrefs.GetFloat("coins");
 		if (Input.touchCount > 0){
 			Touch touch = Input.touches[0];
 			// Only the first touch, on the frame it begins, triggers the power-up, and only with a coin
 			// to spend.
-			if(touch.phase == TouchPhase.Began && ImoButton.HitTest(touch.position) && totalCrystal >= 1){
+			if(touch.phase == TouchPhase.Began && ImoButton.HitTest(touch.position) && totalCoins >= 1){
 				StartCoroutine(Immortal());
 			}			
 		}
@@ -34,10 +34,10 @@ public class PauseButton : MonoBehaviour {
 	/// Spends one coin and shows both effects for three seconds.
 	/// </summary>
 	IEnumerator Immortal(){
-		totalCrystal -= 1;
+		totalCoins -= 1;
 		ImoPlane.SetActive(true);
 		ImoFlame.SetActive(true);
-		PlayerPrefs.SetFloat("coins", totalCrystal);
+		PlayerPrefs.SetFloat("coins", totalCoins);
 		yield return new WaitForSeconds(3);
 		ImoPlane.SetActive(false);
 		ImoFlame.SetActive(false);

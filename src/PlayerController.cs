@@ -12,7 +12,7 @@ public class PlayerController : MonoBehaviour
 	public float jumpHeight = 8.0f;
 	public float fallLimit = -10;
 	public AudioClip jumpSound;
-	private float totalCrystal;
+	private float totalCoins;
 	public GameObject Blood;
 	public Renderer PlayerRenderer;
 	private RaycastHit hit;
@@ -43,7 +43,7 @@ public class PlayerController : MonoBehaviour
 	public virtual void Update ()
 	{
 		jumpCounter += Time.deltaTime;
-		totalCrystal = PlayerPrefs.GetFloat("coins");
+		totalCoins = PlayerPrefs.GetFloat("coins");
 		if (Input.touchCount > 0)
 		{
 			for (int i = 0; i < Input.touches.Length; i ++)
@@ -141,13 +141,13 @@ public class PlayerController : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Immortal()
 	{
-		if (totalCrystal >= 100)
+		if (totalCoins >= 100)
 		{
 			Immort = true;
-			totalCrystal -= 100;
+			totalCoins -= 100;
 			ImoPlane.SetActive(true);
 			ImoFlame.SetActive(true);
-			PlayerPrefs.SetFloat("coins", totalCrystal);
+			PlayerPrefs.SetFloat("coins", totalCoins);
 			yield return new WaitForSeconds(4);
 			Immort = false;
 			ImoPlane.SetActive(false);
