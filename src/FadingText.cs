@@ -13,7 +13,7 @@ public class FadingText : MonoBehaviour
 	public virtual void Start ()
 	{
 		Color color = fontFace.material.color;
-		color.a = ( float ) 0;
+		color.a = 0;
 		fontFace.material.color = color;
 	}
 	

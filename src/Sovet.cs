@@ -17,7 +17,7 @@ public class Sovet : MonoBehaviour
 		// This changes the shared font material, so every text using this font starts invisible
 		// too.
 		Color color = fontFace1.material.color;
-		color.a = ( float ) 0;
+		color.a = 0;
 		fontFace1.material.color = color;
 	}
 	

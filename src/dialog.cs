@@ -17,7 +17,7 @@ public class dialog : MonoBehaviour
 		// The alpha is set on the shared font material, so other text using this font fades
 		// together with this quip.
 		Color color = fontFace1.material.color;
-		color.a = ( float ) 0;
+		color.a = 0;
 		fontFace1.material.color = color;
 	}
 	
