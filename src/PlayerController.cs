@@ -123,8 +123,7 @@ public class PlayerController : MonoBehaviour
 		// Falling below fallLimit reloads the current scene.
 		if (transform.position.y < fallLimit)
 		{
-			string lvlName = Application.loadedLevelName;
-			Application.LoadLevel (lvlName); 
+			Application.LoadLevel (Application.loadedLevelName);
 		}
 
 	}
@@ -166,8 +165,7 @@ public class PlayerController : MonoBehaviour
 			PlayerRenderer.GetComponent<Renderer>().enabled = false;
 			Blood.SetActive(true);
 			yield return new WaitForSeconds(1.5f);
-			string lvlName = Application.loadedLevelName;
-			Application.LoadLevel (lvlName); 
+			Application.LoadLevel (Application.loadedLevelName);
 		}
 	}
 	

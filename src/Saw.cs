@@ -20,8 +20,7 @@ public class Saw : MonoBehaviour
 		if (other.tag == "Player" && !other.GetComponent<PlayerController>().Immort)
 		{
 			yield return new WaitForSeconds(2);
-			string lvlName = Application.loadedLevelName;
-			Application.LoadLevel (lvlName); 
+			Application.LoadLevel (Application.loadedLevelName);
 		}
 	}
 	

@@ -42,8 +42,7 @@ public class SoulEnemy : MonoBehaviour
 	{
 		if (other.tag == "Player")
 		{
-			string lvlName = Application.loadedLevelName;
-			Application.LoadLevel (lvlName); 
+			Application.LoadLevel (Application.loadedLevelName);
 		}
 	}
 	
