@@ -19,9 +19,8 @@ public class EnemySpawner : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Follows the player's x, so each enemy appears spawnAhead units ahead of the player.
-		var newX = player.transform.position.x;
 		var current = transform.position;
-		current.x = newX;
+		current.x = player.transform.position.x;
 		transform.position = current;
 		
 		counter += Time.deltaTime;

@@ -12,7 +12,7 @@ public class SoulCrystal : MonoBehaviour
 		if (other.tag == "Player")
 		{
 			GameObject crystalReceiver = GameObject.Find("Crystal");
-			crystalReceiver . BroadcastMessage("getCrystal" , SendMessageOptions.DontRequireReceiver);
+			crystalReceiver.BroadcastMessage("getCrystal", SendMessageOptions.DontRequireReceiver);
 			Destroy(gameObject);
 		}
 	}

@@ -11,14 +11,12 @@ public class SoulEnemy : MonoBehaviour
 	public float minSpeed = 4.0f;
 	public float frameSpeed = 4.0f;
 	private float counter;
-	private float randSpeed;
 
 	public virtual void Start ()
 	{
 		// The speed is always minSpeed, so every enemy moves left at the same rate.
-		randSpeed = minSpeed;
 		Vector3 velocity = GetComponent<Rigidbody>().velocity;
-		velocity.x = - randSpeed;
+		velocity.x = - minSpeed;
 		GetComponent<Rigidbody>().velocity = velocity;
 	}
 	
