@@ -165,8 +165,7 @@ public class WorldTests : Host
 	public void PauseButtonStopsTimeAndAnyOtherTouchResumesIt()
 	{
 		new GameObject("Pause menu").AddComponent<PauseMenu>().Pause = Button("Pause", 0, 900);
-		Hold(50, 950, TouchPhase.Began);
-		Engine.Frame(0.1f);
+		Tap(50, 950);
 		Hold(50, 950);
 		Engine.Frame(0.1f);
 		Assert.Equal(0, Time.timeScale);
